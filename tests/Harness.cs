@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 // The engine stand-in is one world per process: the tests run one at a time.
@@ -20,6 +21,18 @@ static class Harness
 
 	public static GameManager Game {
 		get { return GameManager.Instance; }
+	}
+
+	/// <summary>
+	/// The jungle scene's script.
+	/// </summary>
+	public static Animal Scene {
+		get { return Get<Animal> ("JungleScene"); }
+	}
+
+	public static bool Interactable (GameObject button)
+	{
+		return button.GetComponent<Button> ().interactable;
 	}
 
 	/// <summary>

@@ -10,10 +10,6 @@ using static Harness;
 /// </summary>
 public class JungleRuleTests
 {
-	static Animal Scene {
-		get { return Get<Animal> ("JungleScene"); }
-	}
-
 	[Fact]
 	public void APlacedPairCannotCountTwice ()
 	{
@@ -57,7 +53,7 @@ public class JungleRuleTests
 		}
 		Assert.Equal (new[] { 2, 2, 2, 2, 2, 2, 2, 4, 3, 2, 2, 2, 3, 5 }, steps);
 		Assert.NotNull (Get<Drag> ("Hammer"));
-		Assert.True (Scene.boltbtn.GetComponent<Button> ().interactable);
+		Assert.True (Interactable (Scene.boltbtn));
 	}
 
 	[Fact]
@@ -78,7 +74,7 @@ public class JungleRuleTests
 			Game.pointer = pointer;
 			Scene.Active_blocks ();
 			Assert.Equal (0, Game.pointer);
-			Assert.True (Scene.boltbtn.GetComponent<Button> ().interactable);
+			Assert.True (Interactable (Scene.boltbtn));
 		}
 	}
 
@@ -99,7 +95,7 @@ public class JungleRuleTests
 		Send ("JungleScene", "nextBtn");
 		Assert.Equal (6, Game.level);
 		Assert.True (Game.house);
-		Assert.False (Scene.btn3.GetComponent<Button> ().interactable);
+		Assert.False (Interactable (Scene.btn3));
 		Send ("JungleScene", "nextBtn");
 		Assert.Equal (6, Game.level);
 		Wait (5);

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 using static Harness;
 
@@ -10,15 +9,6 @@ using static Harness;
 /// </summary>
 public class JungleStageTests
 {
-	static Animal Scene {
-		get { return Get<Animal> ("JungleScene"); }
-	}
-
-	static bool Interactable (GameObject go)
-	{
-		return go.GetComponent<Button> ().interactable;
-	}
-
 	/// <summary>
 	/// Runs frames until the condition holds, for at most the given seconds.
 	/// </summary>
