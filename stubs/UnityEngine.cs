@@ -300,7 +300,7 @@ namespace UnityEngine
 		}
 
 		static readonly List<Routine> waiting = new List<Routine> ();
-		static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo> ();
+		static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo> ();
 
 		public static void Frame ()
 		{
@@ -328,7 +328,7 @@ namespace UnityEngine
 
 		internal static void Step (Routine routine)
 		{
-			if (routine.owner.destroyed || routine.owner.gameObject.destroyed || !routine.owner.gameObject.activeInHierarchy)
+			if (routine.owner.destroyed || !routine.owner.gameObject.activeInHierarchy)
 				return;
 			bool more;
 			try {
@@ -347,7 +347,7 @@ namespace UnityEngine
 		internal static MethodInfo Method (Type type, string name)
 		{
 			MethodInfo method;
-			string key = type.FullName + "." + name;
+			(Type, string) key = (type, name);
 			if (!methods.TryGetValue (key, out method)) {
 				method = type.GetMethods (BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).FirstOrDefault (m => m.Name == name);
 				methods [key] = method;
