@@ -10,6 +10,12 @@ public class BgSoundScript : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
+        // A copy kept from an earlier load of this scene plays on, so this one goes.
+        if (FindObjectsOfType<BgSoundScript>(false).Length > 1)
+        {
+            Destroy(gameObject);
+            return;
+        }
         DontDestroyOnLoad(gameObject);
     }
 

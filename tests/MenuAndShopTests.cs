@@ -16,6 +16,11 @@ public class MenuTests
 		Wait (1);
 		Send ("Menu", "Start");
 		Assert.True (music.time >= 1, "a second Start restarted the music");
+		Application.LoadLevel (0);
+		PlayerLoop.Frame ();
+		Assert.Same (music, Get<AudioSource> ("bgsound"));
+		Assert.Single (UnityEngine.Object.FindObjectsOfType<AudioSource> (true), source => source.name == "bgsound");
+		Assert.True (music.time >= 1, "loading the menu again restarted the music");
 	}
 
 	[Fact]
