@@ -206,8 +206,8 @@ public class Animal : MonoBehaviour
 			StartCoroutine (Road_tip());
 
 		}else{
-			// The background music object is destroyed before scene 0 loads. Otherwise a second
-			// copy would play alongside it.
+			// The background music object is destroyed before scene 0 loads, so the menu's own
+			// copy starts the music anew.
 			Destroy (GameObject.Find("bgsound"));
 			DorbeVan.ShowUnityAd ();
 			Application.LoadLevel (0);
@@ -913,6 +913,7 @@ public class Animal : MonoBehaviour
 				// Step 5 ends the road. The roller moves off to 87.51, the buttons are hidden and
 				// level is raised so the final next press leaves the scene.
 				if (GameManager.Instance.noOfStone == 5) {
+					GameManager.Instance.move_roadroller = false;
 					iTween.MoveTo (GameObject.Find ("RoadRoller"), iTween.Hash ("x", 87.51f,"y",-.71f, "time", 4, "islocal", true, "easetype", iTween.EaseType.linear));
 					if (GameObject.Find ("RoadRoller").transform.localPosition.x > 85) {
 						GameObject.Find ("RoadRollerS").GetComponent<AudioSource> ().Stop ();
