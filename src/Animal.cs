@@ -36,7 +36,7 @@ public class Animal : MonoBehaviour
 	{
 		// Fixes the camera to a 3:2 width-to-height ratio, whatever the screen shape, so the
 		// hard-coded world positions used below line up.
-		Camera.main.aspect = (float)1.5;
+		Camera.main.aspect = 1.5f;
 		// Every GameManager field this scene reads is set here, so the scene starts at level 2
 		// with all counters at their first values. These fields live on the shared instance, not
 		// on this component.
@@ -540,7 +540,7 @@ public class Animal : MonoBehaviour
 		yield return new WaitForSeconds (.2f);
 		iTween.Stop (saw);
 		GameObject.Find ("saw_sound").GetComponent<AudioSource> ().Stop ();
-		(GameObject.Find ("saw").GetComponent<SpriteRenderer> ()).sortingOrder = 13;
+		GameObject.Find ("saw").GetComponent<SpriteRenderer> ().sortingOrder = 13;
 		iTween.MoveTo (saw, iTween.Hash ("x", -3.45f, "y", -1.95f, "time", 1, "easetype", iTween.EaseType.linear)); 
 		saw.AddComponent <Drag>();
 		saw.GetComponent<BoxCollider> ().enabled = true;
@@ -631,10 +631,10 @@ public class Animal : MonoBehaviour
 	/// </summary>
 	public void Scale_flowers(){
 		for (int i = 0; i < 7; i++) {
-			iTween.ScaleTo (seeds [i], iTween.Hash ("x", (0), "y", (0), "time", 1, "easetype", iTween.EaseType.linear));
+			iTween.ScaleTo (seeds [i], iTween.Hash ("x", 0, "y", 0, "time", 1, "easetype", iTween.EaseType.linear));
 		}
 		for (int i = 0; i < 4; i++) {
-			iTween.ScaleTo (flowers [i], iTween.Hash ("x", (1), "y",(1), "time", 1, "easetype", iTween.EaseType.linear));
+			iTween.ScaleTo (flowers [i], iTween.Hash ("x", 1, "y", 1, "time", 1, "easetype", iTween.EaseType.linear));
 		}
 		GameObject.Find ("Gud7").GetComponent<ParticleSystem> ().Play ();
 	}

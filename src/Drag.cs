@@ -26,7 +26,7 @@ public class Drag : MonoBehaviour
 			ActionDownEvent ();
 		}
 		// Stores the pickup position that OnMouseUp restores on a release that is not a drop.
-		GameManager.Instance.is_old_position = transform.gameObject.transform.position;
+		GameManager.Instance.is_old_position = transform.position;
 		GameManager.Instance.hand = true;
 		// The pointer is shown for every grab. Successful drops hide it again, and OnMouseUp shows
 		// it only while house is false.
