@@ -130,8 +130,8 @@ public class Animal : MonoBehaviour
 		GameManager.Instance.move_troly = true;
 	}
 	/// <summary>
-	/// The trolley only moves once counter reaches 3. counter is not changed in this file, so
-	/// something else has to raise it.
+	/// The trolley only moves once counter reaches 3, that is once Drag has loaded all three
+	/// animals.
 	/// </summary>
 	public void modownWrk1(){
 		GameObject.Find ("trollerS").GetComponent<AudioSource> ().Play ();
@@ -351,7 +351,7 @@ public class Animal : MonoBehaviour
 			Debug.Log ("In AB8");
 		} else if (GameManager.Instance.pointer == 9) {
 			// At pointer 9 the bolt button is not enabled by this method. attach_bolts checks for
-			// 9 directly, so the bolt button must be enabled elsewhere for this stage.
+			// 9 directly; Colliderscript shows the bolt button on the third decoration.
 			parts [32].SetActive (true);
 			parts [33].SetActive (true);
 			parts [34].SetActive (true);
